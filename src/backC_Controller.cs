@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class backC_Controller : MonoBehaviour
+{
+    /// <summary>
+    /// Static flag that is true while the Player is inside the back trigger. Start clears it when
+    /// the scene loads.
+    /// </summary>
+    public static bool park;
+    // Use this for initialization
+    void Start () {
+        park = false;
+    }
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void OnTriggerEnter (Collider col) {
+        if (col.gameObject.tag == "Player")
+        {
+            Debug.Log("Parked back");
+            park = true;
+        }
+	}
+	void OnTriggerExit (Collider col) {
+        if (col.gameObject.tag == "Player")
+        {
+           park = false;
+        }
+	}
+}
