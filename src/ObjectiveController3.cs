@@ -311,7 +311,7 @@ Debug.Log("levelNo"+levelNo);
 			
 		}
 
-		// This is the last stop, bringing the level's total to 100+100+200+100+200+100+100 = 800
+		// This is the last stop, bringing the level's total to 100+100+200+100+200+100+100 = 900
 		// points. No marker follows parking[6].
 		if (pickedforlasttime && ParkingController.parked && ParkingController.NumberofParked==7) {
 			pickedforlasttime=false;

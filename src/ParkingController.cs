@@ -36,6 +36,11 @@ public class ParkingController : MonoBehaviour {
 		if (frontC_Controller.park == true && backC_Controller.park == true) {
 						if (bus.rigidbody.velocity.magnitude < 0.1f && WrongDirection.wrongDirection) {
 								Debug.Log ("You are parking in wrong direction");
+								if (!wrongDirection.activeSelf) {
+									wrongDirection.SetActive (true);
+									wrongDirectionSound.Play ();
+									StartCoroutine (WrongDirectionParkingText ());
+								}
 						}
 				}
 		// A stop counts on every frame with both ends in the spot, speed under 0.1 and the right

@@ -64,9 +64,9 @@ public class UINController : MonoBehaviour {
 
             // GameObject.Find skips inactive objects, so these lookups run after gamePaused is
             // activated.
-            GameObject.Find("Buttons").GetComponent<UnityEngine.UI.Button>().interactable = GamePlayValues.isButtonsConrtol;
-            GameObject.Find("Steering").GetComponent<UnityEngine.UI.Button>().interactable = GamePlayValues.isSteeringConrtol;
-            GameObject.Find("Accelerometer").GetComponent<UnityEngine.UI.Button>().interactable = GamePlayValues.isAccelerometerConrtol;
+            GameObject.Find("Buttons").GetComponent<UnityEngine.UI.Button>().interactable = !GamePlayValues.isButtonsConrtol;
+            GameObject.Find("Steering").GetComponent<UnityEngine.UI.Button>().interactable = !GamePlayValues.isSteeringConrtol;
+            GameObject.Find("Accelerometer").GetComponent<UnityEngine.UI.Button>().interactable = !GamePlayValues.isAccelerometerConrtol;
 		}
 		else if(GamePlayValues.islevelCompleted && !isMessageShown)
 		{
