@@ -15,7 +15,7 @@ namespace UnityEngine {
 		internal static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour> ();
 		static readonly List<Routine> routines = new List<Routine> ();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo> ();
-		internal static bool loading;
+		static bool loading;
 		internal static string pending;
 		static double time;
 
