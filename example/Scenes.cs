@@ -98,8 +98,8 @@ public static class Scenes {
 
 		GameObject gamePlay = New ("GamePlay");
 		Text scoreText = Add<Text> ("ScoreText", gamePlay);
-		Component objective = level < 3 ? New ("ObjectiveController").AddComponent<ObjectiveController> ()
-			: level < 5 ? New ("ObjectiveController").AddComponent<ObjectiveController2> () : (Component)New ("ObjectiveController").AddComponent<ObjectiveController3> ();
+		Component objective = level < 3 ? Add<ObjectiveController> ("ObjectiveController")
+			: level < 5 ? Add<ObjectiveController2> ("ObjectiveController") : (Component)Add<ObjectiveController3> ("ObjectiveController");
 		Set (objective, "student", student, "droppedstudent", droppedstudent, "minimap_parking_point", minimap,
 			"scoreText", scoreText, "numberOfPicks", Add<Text> ("Picks", gamePlay), "numberOfDrops", Add<Text> ("Drops", gamePlay),
 			"level_win_sound", Add<AudioSource> ("LevelWinSound"), "bus_park_sound", Add<AudioSource> ("BusParkSound"));
