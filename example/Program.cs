@@ -9,8 +9,13 @@ using UnityEngine;
 public static class Program {
 	public static void Main (string[] args) {
 		string level = args.Length > 0 ? args[0] : "Level1";
-		int bus = args.Length > 1 ? int.Parse (args[1]) : 0;
+		string bus = args.Length > 1 ? args[1] : "0";
 		string paint = args.Length > 2 ? args[2] : "";
+		if (args.Length > 3 || Array.IndexOf (Scenes.levels, level) < 2 || Array.IndexOf (new[] { "0", "1", "2" }, bus) < 0
+			|| Array.IndexOf (new[] { "", "black", "blue", "yellow" }, paint) < 0) {
+			Console.Error.WriteLine ("usage: example [level Level1 to Level5] [bus 0, 1 or 2] [paint black, blue or yellow]");
+			Environment.Exit (2);
+		}
 
 		Engine.levels = Scenes.levels;
 		Engine.build = Scenes.Build;
@@ -18,7 +23,7 @@ public static class Program {
 		while (Application.loadedLevelName != "UIMainMenu")
 			Engine.Frame ();
 
-		ItemSelectionScript.startCounter = bus;
+		ItemSelectionScript.startCounter = int.Parse (bus);
 		ItemSelectionScript.blackActive = paint == "black";
 		ItemSelectionScript.blueActive = paint == "blue";
 		ItemSelectionScript.yellowActive = paint == "yellow";
