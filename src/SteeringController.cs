@@ -243,7 +243,7 @@ public class SteeringController : MonoBehaviour
 	
 	void OnDrag ( Vector2 touch )
 	{
-		angle2 = GetAngleOfLineBetweenTwoPoints(new Vector2(stx + steeringRect.width/2f, Screen.height - sty - steeringRect.height/2f),p1);
+		angle2 = GetAngleOfLineBetweenTwoPoints(new Vector2(stx + steeringRect.width/2f, Screen.height - sty - steeringRect.height/2f),touch);
 		if (total > maxRotation) total = maxRotation;
 		if (total < -maxRotation) total = -maxRotation;
 		if (angle1 != angle2)

@@ -228,13 +228,13 @@ public class UINController : MonoBehaviour {
 		GamePlayValues.islevelCompleted = false;
 		isMessageShown = false;
 		// levelNumber was already moved to the next level on completion, so this loads that level.
-		// A stored 5 loads Level3 and stores 3, and a value above 5 loads nothing.
+		// Level 5 does not move it: Next there loads Level3 and stores 3. A value above 5 loads nothing.
 		levelNo = PlayerPrefs.GetInt("levelNumber");
-		if(levelNo == 5)
+		if(Application.loadedLevelName == "Level5")
 		{
 			Application.LoadLevel ("Level3");
 			PlayerPrefs.SetInt("levelNumber", 3);
-		}else if(levelNo < 5)
+		}else if(levelNo <= 5)
 		{
 			Application.LoadLevel ("Level"+levelNo);
 		}

@@ -99,6 +99,14 @@ public class LevelTests : Clean {
 		Find<UINController> ("UINController").OnNextClick ();
 		Engine.Frame ();
 		Assert.Equal ("Level2", Application.loadedLevelName);
+		Level ("Level4");
+		Stop ();
+		Stop ();
+		Stop ();
+		Engine.Run (1);
+		Find<UINController> ("UINController").OnNextClick ();
+		Engine.Frame ();
+		Assert.Equal ("Level5", Application.loadedLevelName);
 	}
 
 	[Fact]
