@@ -17,9 +17,8 @@ public class accelerometerController : MonoBehaviour
     {
 
 
-        // Only the device's x acceleration drives steering; the z part of the vector is never
-        // read.
-        VehicleControl.steerAmount = new Vector2(Input.acceleration.x, -Input.acceleration.z).x;
+        // Only the device's x acceleration drives steering.
+        VehicleControl.steerAmount = Input.acceleration.x;
        
 
 
