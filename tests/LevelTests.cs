@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The jobs of a level, through the level scene that the example builds and plays.</summary>
+/// <summary>What a level does, through the level scene that the example builds and plays.</summary>
 public class LevelTests : Clean {
 	[Fact]
 	public void LevelShowsOnlyTheChosenBus () {

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The jobs that stand on one object, set up as a scene would hold it.</summary>
+/// <summary>What the scripts do on one object, set up as a scene would hold it.</summary>
 public class ObjectTests : Clean {
 	[Fact]
 	public void SplashLoadsTheMenuTwoSecondsAfterItStarts () {
